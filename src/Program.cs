@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Business;
 using watermarkit.Antivirus;
 using watermarkit.Antivirus.Util;
-using watermarkit.Backup;
 using watermarkit.Classes.Configurations;
 using watermarkit.Classes.Connection;
 using watermarkit.Connection;
@@ -46,7 +45,7 @@ namespace watermarkit
             // Gives the table thread a one second head start before the window is created; nothing
             // joins the thread, so setup may still be running after this.
             System.Threading.Thread.Sleep(1000);
-            string actVersion = Settings.Default.ActVersionPoint;
+            int actVersion = Settings.Default.ActVersionPoint;
             objInternetConnection.GetMacAddress();
 
             // Privileges are raised only for the lifetime of the main window and lowered once
