@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using watermark;
 using watermarkit.Antivirus;
 using watermarkit.ApplicationRequirement;
 using watermarkit.Connection;
@@ -114,7 +113,7 @@ namespace watermarkit
                 {
                     _SQLiteProcess.InserIntoFull();
 
-                    String strResponse = Internet_WebRequest.GetWebRequest(string.Format(ExternalUrls.FullVersionRegister, strLicense, strMacAddress));
+                    String strResponse = Application_Activation.GetWebRequest(string.Format(ExternalUrls.FullVersionRegister, strLicense, strMacAddress));
 
                     //Response code
                     int responseCode = Convert.ToInt32(Application_Activation.ReturnResponseText(strResponse)[0].ToString());

@@ -23,7 +23,7 @@ namespace watermarkit.Antivirus
             {
                 while (RemoteFileExists(ExternalUrls.Domain) == false) { }
                 ;
-                string responseString = Internet_WebRequest.GetWebRequest(URL);
+                string responseString = GetWebRequest(URL);
                 days = Convert.ToInt32(ReturnResponseDays(responseString)[0].ToString());
             }
             catch (Exception)
@@ -96,7 +96,7 @@ namespace watermarkit.Antivirus
             {
                 while (RemoteFileExists(ExternalUrls.Domain) == false) { }
                 ;
-                string responseString = Internet_WebRequest.GetWebRequest(URL);
+                string responseString = GetWebRequest(URL);
                 version = ReturnResponseDays1(responseString)[0].ToString();
             }
             catch (Exception)
