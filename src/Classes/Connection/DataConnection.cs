@@ -26,19 +26,7 @@ namespace watermarkit.Classes.Connection
         /// </summary>
         public int SelectQueryCount(string strQuery)
         {
-            try
-            {
-                using (SQLiteConnection objConnection = OpenConnection())
-                using (SQLiteCommand objCommand = new SQLiteCommand(strQuery, objConnection))
-                {
-                    return Convert.ToInt32(objCommand.ExecuteScalar());
-                }
-            }
-            catch (Exception ex)
-            {
-                ErrorLog.CreateLogFile("DataConnection-SelectQueryCount" + ex.Message);
-                return 0;
-            }
+            return Execute(strQuery, "SelectQueryCount", objCommand => Convert.ToInt32(objCommand.ExecuteScalar()));
         }
 
         /// <summary>
@@ -64,41 +52,41 @@ namespace watermarkit.Classes.Connection
 
         public bool InsertQuery(string strQuery)
         {
-            return ExecuteQuery(strQuery, "InsertQuery") > 0;
+            return Execute(strQuery, "InsertQuery", objCommand => objCommand.ExecuteNonQuery()) > 0;
         }
 
         public bool UpdateQuery(string strQuery)
         {
-            return ExecuteQuery(strQuery, "UpdateQuery") > 0;
+            return Execute(strQuery, "UpdateQuery", objCommand => objCommand.ExecuteNonQuery()) > 0;
         }
 
         public bool DeleteQuery(string strQuery)
         {
-            return ExecuteQuery(strQuery, "DeleteQuery") > 0;
+            return Execute(strQuery, "DeleteQuery", objCommand => objCommand.ExecuteNonQuery()) > 0;
         }
 
         public void CreateSQLiteTable(string strQuery)
         {
-            ExecuteQuery(strQuery, "CreateSQLiteTable");
+            Execute(strQuery, "CreateSQLiteTable", objCommand => objCommand.ExecuteNonQuery());
         }
 
         /// <summary>
-        /// Returns the number of rows written, 0 when the query fails.
+        /// Runs the query on a connection of its own; a failure is logged and answered with 0.
         /// </summary>
-        private static int ExecuteQuery(string strQuery, string strCaller)
+        private static T Execute<T>(string strQuery, string strCaller, Func<SQLiteCommand, T> execute)
         {
             try
             {
                 using (SQLiteConnection objConnection = OpenConnection())
                 using (SQLiteCommand objCommand = new SQLiteCommand(strQuery, objConnection))
                 {
-                    return objCommand.ExecuteNonQuery();
+                    return execute(objCommand);
                 }
             }
             catch (Exception ex)
             {
                 ErrorLog.CreateLogFile("DataConnection-" + strCaller + ex.Message);
-                return 0;
+                return default(T);
             }
         }
     }
