@@ -54,6 +54,7 @@ namespace watermarkit
 
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            CheckForUpdates();
             Application.Run(new MainForm());
             // Not reached if Application.Run throws, so privileges stay raised in that case.
             Permissions.SetPrivileges(false);
