@@ -94,7 +94,7 @@ namespace watermarkit.Antivirus
             string version = "1.0";
             try
             {
-                while (RemoteFileExists(ExternalUrls.Domain) == false) { }
+                if (RemoteFileExists(ExternalUrls.Domain) == false) return version;
                 ;
                 string responseString = GetWebRequest(URL);
                 version = ReturnResponseDays1(responseString)[0].ToString();
@@ -155,13 +155,15 @@ namespace watermarkit.Antivirus
             try
             {
                 //Get the response from the server
-                HttpWebResponse Httpresponse = (HttpWebResponse)request.GetResponse();
-                Stream ReceiveStream = Httpresponse.GetResponseStream();
-                StreamReader streamreader = new StreamReader(ReceiveStream, Encoding.UTF8);
-                string str = streamreader.ReadToEnd();
-                Httpresponse.Close();
-                streamreader.Close();
-                return str;
+                using (HttpWebResponse Httpresponse = (HttpWebResponse)request.GetResponse())
+                {
+                    Stream ReceiveStream = Httpresponse.GetResponseStream();
+                    StreamReader streamreader = new StreamReader(ReceiveStream, Encoding.UTF8);
+                    string str = streamreader.ReadToEnd();
+                    Httpresponse.Close();
+                    streamreader.Close();
+                    return str;
+                }
             }
             catch (Exception)
             {

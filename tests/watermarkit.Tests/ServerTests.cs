@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Reflection;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using watermarkit.Antivirus;
 using watermarkit.ApplicationRequirement;
@@ -39,6 +40,8 @@ namespace watermarkit.Tests
             }
             Assert.False(new InternetConnectionAndWebRequest().CheckInternet());
             Assert.Equal("", ApplicationActivation.GetResponse(ExternalUrls.Version));
+            Task<string> version = Task.Run(() => _Activation.Getversion(ExternalUrls.Version));
+            Assert.True(version.Wait(10000) && version.Result == "1.0");
             Assert.Contains("Activation-ReturnResponseText", Log.Added(() => Assert.Empty(_Activation.ReturnResponseText("no answer"))));
         }
 
