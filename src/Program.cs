@@ -38,13 +38,13 @@ namespace watermarkit
             if (SingleApplication.IsAlreadyRunning())
                 return;
             
-            // Table setup runs on its own thread so the window can open while the database is
-            // prepared; failures there are only logged.
+            // Table setup runs on its own thread; failures there are only logged.
             ThreadFunctionality = new System.Threading.Thread(FunctionalityThread);
             ThreadFunctionality.Start();
-            // Gives the table thread a one second head start before the window is created; nothing
-            // joins the thread, so setup may still be running after this.
+            // Gives the table thread a one second head start, then waits for it to finish, so the
+            // window is created only once the tables are set up or restored.
             System.Threading.Thread.Sleep(1000);
+            ThreadFunctionality.Join();
             int actVersion = Settings.Default.ActVersionPoint;
             objInternetConnection.GetMacAddress();
 

@@ -56,10 +56,11 @@ namespace watermarkit.Connection
                             File.Copy(strFilePath, destination, true);
                             File.Delete(strFilePath);
                         }
-                        catch
+                        catch (Exception ex)
                         {
-                            // When the restore fails partway, the table is created in the current
-                            // database instead.
+                            // When the restore fails partway, the failure is logged and the table is
+                            // created in the current database instead.
+                            ErrorLog.CreateLogFile("SQliteTables-CreateTable" + ex.Message);
                             objDataConnection.CreateSQLiteTable(strQuery);
                         }
                     }

@@ -108,9 +108,11 @@ namespace watermarkit.Antivirus.Util
                 string sMachineName = Environment.MachineName;
                 SelectQuery query = new SelectQuery("Win32_UserAccount", string.Format("domain='{0}'", sMachineName));
                 ManagementScope scope = new ManagementScope(@"\\.\root\cimv2"); scope.Connect();
-                foreach (ManagementObject envVar in new ManagementObjectSearcher(scope, query).Get())
+                using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query))
+                using (ManagementObjectCollection users = searcher.Get())
+                foreach (ManagementObject envVar in users)
                 {
-                    A_0.Add(envVar["Name"].ToString().ToLower());
+                    using (envVar) A_0.Add(envVar["Name"].ToString().ToLower());
                 }
             }
             finally
