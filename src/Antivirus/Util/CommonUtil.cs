@@ -76,35 +76,35 @@ namespace watermarkit.Antivirus.Util
             }
         }
         //Get microsoft and other trusted folders
-        public void IgnoreFileList(ref List<String> A_0)
+        public void IgnoreFileList(ref List<String> ignoreList)
         {
             //Get ignore list
             //----------------
-            A_0.Add("outlook");
-            A_0.Add("microsoft office");
-            A_0.Add(@"\application data\microsoft");
-            A_0.Add("microsoft.net");
+            ignoreList.Add("outlook");
+            ignoreList.Add("microsoft office");
+            ignoreList.Add(@"\application data\microsoft");
+            ignoreList.Add("microsoft.net");
 
-            A_0.Add(@"net\framework");
-            A_0.Add(@"%windir%\tracing");
-            A_0.Add("mcafee");
-            A_0.Add("symantec");
-            A_0.Add("navw32");
-            A_0.Add("navw64");
-            A_0.Add("msocache");
-            A_0.Add(";");
-            A_0.Add("?");
-            A_0.Add("*");
-            A_0.Add(@"a:\");
-            A_0.Add(@"b:\");
-            A_0.Add(@"\tracing");
+            ignoreList.Add(@"net\framework");
+            ignoreList.Add(@"%windir%\tracing");
+            ignoreList.Add("mcafee");
+            ignoreList.Add("symantec");
+            ignoreList.Add("navw32");
+            ignoreList.Add("navw64");
+            ignoreList.Add("msocache");
+            ignoreList.Add(";");
+            ignoreList.Add("?");
+            ignoreList.Add("*");
+            ignoreList.Add(@"a:\");
+            ignoreList.Add(@"b:\");
+            ignoreList.Add(@"\tracing");
         }
         //Get all local currently available users in system
-        public void GetSystemFolders(ref List<String> A_0)
+        public void GetSystemFolders(ref List<String> systemFolders)
         {
             try
             {
-                if (A_0 == null) A_0 = new List<string>();
+                if (systemFolders == null) systemFolders = new List<string>();
                 string sMachineName = Environment.MachineName;
                 SelectQuery query = new SelectQuery("Win32_UserAccount", string.Format("domain='{0}'", sMachineName));
                 ManagementScope scope = new ManagementScope(@"\\.\root\cimv2"); scope.Connect();
@@ -112,16 +112,16 @@ namespace watermarkit.Antivirus.Util
                 using (ManagementObjectCollection users = searcher.Get())
                 foreach (ManagementObject envVar in users)
                 {
-                    using (envVar) A_0.Add(envVar["Name"].ToString().ToLower());
+                    using (envVar) systemFolders.Add(envVar["Name"].ToString().ToLower());
                 }
             }
             finally
             {
-                A_0.Add(GetUserAppDataPath().ToLower());
-                A_0.Add(GetCommonAppDataPath().ToLower());
-                A_0.Add(AssemblyPath().ToLower());
-                A_0.Add(Win32API.GetShFolderPath(Enums.CSIDL.CSIDL_NETHOOD).ToLower());
-                A_0.Add(string.Format(@"{0}\{1}", System.Environment.GetEnvironmentVariable("systemdrive"), "system volume information").ToLower());
+                systemFolders.Add(GetUserAppDataPath().ToLower());
+                systemFolders.Add(GetCommonAppDataPath().ToLower());
+                systemFolders.Add(AssemblyPath().ToLower());
+                systemFolders.Add(Win32API.GetShFolderPath(Enums.CSIDL.CSIDL_NETHOOD).ToLower());
+                systemFolders.Add(string.Format(@"{0}\{1}", System.Environment.GetEnvironmentVariable("systemdrive"), "system volume information").ToLower());
             }
         }
         //check for the supported OS here
