@@ -97,14 +97,14 @@ namespace watermarkit.Antivirus
                 if (RemoteFileExists(ExternalUrls.Domain) == false) return version;
                 ;
                 string responseString = GetWebRequest(URL);
-                version = ReturnResponseDays1(responseString)[0].ToString();
+                version = ReturnResponseVersion(responseString)[0].ToString();
             }
             catch (Exception)
             {
             }
             return version;
         }
-        public ArrayList ReturnResponseDays1(string xmlResponse)
+        public ArrayList ReturnResponseVersion(string xmlResponse)
         {
             string[] tagsToSearch = { "<version>" };
             ArrayList arrayListResponses = new ArrayList();

@@ -81,9 +81,9 @@ namespace watermarkit.Antivirus
                 ErrorLog.CreateLogFile("SQLiteProcess-UpdateFull" + ex.Message);
             }
         }
-        public SQLiteDataReader Selectsetting1()
+        public SQLiteDataReader SelectSetting()
         {
-            return _DataConnection.SelectQuery(Queries.Settingselect1);
+            return _DataConnection.SelectQuery(Queries.SettingSelect);
         }
         #endregion
 

@@ -37,7 +37,7 @@ namespace watermarkit.Classes.Connection
         public const string FullInsert = "INSERT INTO VersionFull (MacId, ActivationDate, ExpiryDate, Days) VALUES ('{0}', '{1}', '{2}', {3})";
         public const string FullSelect = "SELECT ExpiryDate, ActivationDate, Days FROM VersionFull";
         public const string FullUpdate = "UPDATE VersionFull SET MacId = '{0}', ActivationDate = '{1}', ExpiryDate = '{2}', Days = {3}";
-        public const string Settingselect1 = "SELECT Name, Value FROM Setting";
+        public const string SettingSelect = "SELECT Name, Value FROM Setting";
         #endregion
 
         #region Scan history
