@@ -129,12 +129,12 @@ namespace watermarkit.Antivirus
                 if (watermarkit.Properties.Settings.Default.AntAllowFullHistory)
                 {
 
-                    query = Queries.ScanHistoryFull.ToString();
+                    query = Queries.ScanHistoryFull;
                 }
                 else
                 {
 
-                    query = Queries.ScanHistoryPartial.ToString();
+                    query = Queries.ScanHistoryPartial;
                 }
 
             }
@@ -148,7 +148,7 @@ namespace watermarkit.Antivirus
 
         public SQLiteDataReader GetScanResult()
         {
-            return _DataConnection.SelectQuery(Queries.ScanResultSelect.ToString());
+            return _DataConnection.SelectQuery(Queries.ScanResultSelect);
         }
         public int GetResultsRowCount()
         {
