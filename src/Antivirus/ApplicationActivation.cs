@@ -95,7 +95,6 @@ namespace watermarkit.Antivirus
             try
             {
                 if (RemoteFileExists(ExternalUrls.Domain) == false) return version;
-                ;
                 string responseString = GetWebRequest(URL);
                 version = ReturnResponseVersion(responseString)[0].ToString();
             }
