@@ -152,10 +152,7 @@ namespace watermarkit.Antivirus
         }
         public int GetResultsRowCount()
         {
-            string query = string.Empty;
-            query = "Select count(*) From CompletedScanResults";
-            int rowCount = _DataConnection.SelectQueryCount(query);
-            return rowCount;
+            return _DataConnection.SelectQueryCount("Select count(*) From CompletedScanResults");
         }
         public SQLiteDataReader DisplayScanResult(int rowid)
         {
