@@ -41,9 +41,8 @@ namespace watermarkit
             // Table setup runs on its own thread; failures there are only logged.
             ThreadFunctionality = new System.Threading.Thread(FunctionalityThread);
             ThreadFunctionality.Start();
-            // Gives the table thread a one second head start, then waits for it to finish, so the
-            // window is created only once the tables are set up or restored.
-            System.Threading.Thread.Sleep(1000);
+            // Waits for the table thread to finish, so the window is created only once the tables
+            // are set up or restored.
             ThreadFunctionality.Join();
             int actVersion = Settings.Default.ActVersionPoint;
             objInternetConnection.GetMacAddress();
